@@ -28,6 +28,7 @@ public class GARVAVEXNsLoad : MonoBehaviour{
 		// Static guard so the setup runs once per session; the object also survives scene loads.
 		if(!icawnsLoad)
 		{
+			icawnsLoad = true;
 			fontSkin.fontSize = (int)AppController.getMWidth(30);
 			fontSkin.normal.textColor = Color.white;
 
@@ -86,10 +87,10 @@ public class GARVAVEXNsLoad : MonoBehaviour{
 	
 	public bool CheckForDailyBonus()
 	{
-		// && binds before ||, so a first run always qualifies. Otherwise the day of year must be
-		// later and the hour no earlier than the saved hour. A year rollover gives a smaller day,
-		// so no bonus then.
-		if(savedDay == -1 || dd.DayOfYear > savedDay && dd.Hour >= savedHour )
+		// && binds before ||, so a first run always qualifies. Otherwise the day of year must differ
+		// from the saved one, so a year rollover counts too, and the hour be no earlier than the
+		// saved hour.
+		if(savedDay == -1 || dd.DayOfYear != savedDay && dd.Hour >= savedHour )
 		{
 			//saved new day and hour
 			PlayerPrefs.SetInt("SavedDay", dd.DayOfYear);
