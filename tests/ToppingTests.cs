@@ -48,7 +48,7 @@ public class ToppingTests : GameTest
 			cherry = new GameObject("Cherry");
 			GUISkin skin = Skin();
 			free = Item(-2, 0, skin);
-			locked = Item(2, 5, skin);
+			locked = Item(2, 3, skin);
 		});
 		Level(8, () => new GameObject("ShopRoot"));
 		Engine.Frame();
@@ -61,7 +61,7 @@ public class ToppingTests : GameTest
 		item.unlockPrice = 500;
 		item.prefabItem = cherry;
 		item.newSkin = skin;
-		item.lockSprite = new GameObject("Lock");
+		item.lockSprite = Hidden("Lock");
 		return item;
 	}
 
@@ -111,8 +111,8 @@ public class ToppingTests : GameTest
 		Application.LoadLevel(0);
 		Engine.Frame();
 		Assert.Equal(700, PlayerPrefs.GetInt("GARVAVEXNs"));
-		Assert.False(UnlockedArray.creamBarArray[5]);
-		Assert.True(UnlockedArray.creamBarArray[6]);
+		Assert.False(UnlockedArray.creamBarArray[3]);
+		Assert.True(UnlockedArray.creamBarArray[4]);
 	}
 
 	[Fact]
