@@ -48,4 +48,9 @@ public class AppController
 	{
 		return x * 800 / Screen.width;
 	}
+
+	public static float getRHeight(float y)
+	{
+		return y * 480 / Screen.height;
+	}
 }

@@ -135,7 +135,7 @@ public class Flip2DSprite : MonoBehaviour
 			{
 				// Centres the dummy brush on the touch; e.g. a 40 px brush with touch at 100
 				// covers 80 to 119.
-				Vector2 offsetTouchPixelPos= new Vector2(AppController.getRWidth(touchPositionOffset.x) - dummyTexture.width/2 + i, AppController.getRWidth(touchPositionOffset.y) - dummyTexture.height/2 + j);
+				Vector2 offsetTouchPixelPos= new Vector2(AppController.getRWidth(touchPositionOffset.x) - dummyTexture.width/2 + i, AppController.getRHeight(touchPositionOffset.y) - dummyTexture.height/2 + j);
 
 			
 				//loop through all the pixel in the masked image

@@ -18,6 +18,7 @@ public class GameTest
 	public GameTest()
 	{
 		Engine.Clear();
+		Screen.height = 480;
 		PlayerPrefs.path = Path.GetTempFileName();
 		foreach (FieldInfo field in typeof(AppController).GetFields())
 			field.SetValue(null, field.FieldType == typeof(string) ? null : Activator.CreateInstance(field.FieldType));

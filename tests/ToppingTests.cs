@@ -271,5 +271,13 @@ public class ToppingTests : GameTest
 			for (int y = 0; y < 100; y++)
 				Assert.Equal(x >= 40 && x < 50 && y >= 40 && y < 60 ? 0 : 1, Bitten(dessert).GetPixel(x, y).a);
 		Assert.All(shared.GetPixels(0, 0, 100, 100), pixel => Assert.Equal(1, pixel.a));
+
+		// A taller screen scales heights apart from widths: the middle is still bitten.
+		Screen.height = 600;
+		AppController.isEating = true;
+		Load(6, () => dessert = Dessert(Filled(100, 100)));
+		Touch(0, 0);
+		Assert.Equal(0, Bitten(dessert).GetPixel(45, 40).a);
+		Assert.Equal(1, Bitten(dessert).GetPixel(45, 60).a);
 	}
 }
