@@ -274,7 +274,6 @@ public class ToppingTests : GameTest
 
 		// A taller screen scales heights apart from widths: the middle is still bitten.
 		Screen.height = 600;
-		AppController.isEating = true;
 		Load(6, () => dessert = Dessert(Filled(100, 100)));
 		Touch(0, 0);
 		Assert.Equal(0, Bitten(dessert).GetPixel(45, 40).a);
