@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GARVAVEXNsLoad : MonoBehaviour{
 
-	public static bool icawnsLoad;
+	public static bool isLoaded;
 	bool showDailyBonus;
 	
 	public GUISkin newSkin;
@@ -20,15 +20,15 @@ public class GARVAVEXNsLoad : MonoBehaviour{
 	/// <summary>
 	/// Captured once, when the object is created; the bonus check compares against this moment.
 	/// </summary>
-	System.DateTime dd = System.DateTime.Now;
+	System.DateTime now = System.DateTime.Now;
 
 
 	void Start()
 	{
 		// Static guard so the setup runs once per session; the object also survives scene loads.
-		if(!icawnsLoad)
+		if(!isLoaded)
 		{
-			icawnsLoad = true;
+			isLoaded = true;
 			fontSkin.fontSize = (int)AppController.getMWidth(30);
 			fontSkin.normal.textColor = Color.white;
 
@@ -90,11 +90,11 @@ public class GARVAVEXNsLoad : MonoBehaviour{
 		// && binds before ||, so a first run always qualifies. Otherwise the day of year must differ
 		// from the saved one, so a year rollover counts too, and the hour be no earlier than the
 		// saved hour.
-		if(savedDay == -1 || dd.DayOfYear != savedDay && dd.Hour >= savedHour )
+		if(savedDay == -1 || now.DayOfYear != savedDay && now.Hour >= savedHour )
 		{
 			//saved new day and hour
-			PlayerPrefs.SetInt("SavedDay", dd.DayOfYear);
-			PlayerPrefs.SetInt("SavedHour", dd.Hour);
+			PlayerPrefs.SetInt("SavedDay", now.DayOfYear);
+			PlayerPrefs.SetInt("SavedHour", now.Hour);
 			PlayerPrefs.Save();
 			return true;
 		}

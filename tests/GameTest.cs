@@ -22,7 +22,7 @@ public class GameTest
 		PlayerPrefs.path = Path.GetTempFileName();
 		foreach (FieldInfo field in typeof(AppController).GetFields())
 			field.SetValue(null, field.FieldType == typeof(string) ? null : Activator.CreateInstance(field.FieldType));
-		GARVAVEXNsLoad.icawnsLoad = false;
+		GARVAVEXNsLoad.isLoaded = false;
 		RewardBox.showReward = false;
 		Load(0, () =>
 		{
