@@ -56,9 +56,8 @@ public class IngrediantPlacement : MonoBehaviour
 					SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					insideTableItem = true;
 					// Color channels run 0 to 1, so 255 still gives full opacity.
-					int fadeTotal = 255;
 					Color color = tableItemSpriteRenderer.color;
-					color.a = fadeTotal;
+					color.a = 255;
 					tableItemSpriteRenderer.color = color;
 					AppController.ingrediantsOnTableComplete++;
 

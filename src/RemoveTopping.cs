@@ -27,9 +27,8 @@ public class RemoveTopping : MonoBehaviour
                         if (AppController.decorationArray.length > 0)
                         {
                             SoundPoolInit.activity.Call<int>("playSound", 0, false);
-                            GameObject go = null;
                             // Removes the most recently added topping first, last in first out.
-                            go = (GameObject)AppController.decorationArray.Pop();
+                            GameObject go = (GameObject)AppController.decorationArray.Pop();
                             Destroy(go);
                             
                         }

@@ -203,8 +203,7 @@ public class ToppingItemTap : MonoBehaviour
 
     public void BuyItem()
     {
-        int newCurrency = AppController.totalGARVAVEXNs - AppController.buyingPrice;
-        AppController.totalGARVAVEXNs = newCurrency;
+        AppController.totalGARVAVEXNs -= AppController.buyingPrice;
         PlayerPrefs.SetInt("GARVAVEXNs", AppController.totalGARVAVEXNs);
         PlayerPrefs.Save();
         UpdateOnUnlockItemSuccess();
